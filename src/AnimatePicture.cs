@@ -64,7 +64,8 @@ namespace ControlExs
         {
             if (animateImage != null && liImg != null)
             {
-                // Each call adds another handler, so calling twice repaints twice per frame.
+                // Removed first, so repeated calls keep one handler.
+                animateImage.OnFrameChanged -= new EventHandler(animateImage_OnFrameChanged);
                 animateImage.OnFrameChanged += new EventHandler(animateImage_OnFrameChanged);
                 animateImage.Play();
             }
@@ -73,6 +74,15 @@ namespace ControlExs
         void animateImage_OnFrameChanged(object sender, EventArgs e)
         {
             this.Invalidate();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && animateImage != null)
+            {
+                animateImage.OnFrameChanged -= new EventHandler(animateImage_OnFrameChanged);
+            }
+            base.Dispose(disposing);
         }
     }
 }
