@@ -47,9 +47,8 @@ namespace ControlExs
             // neither the PictureBox Image nor Paint handlers run.
             if (animateImage != null && liImg != null)
             {
-                Image value = animateImage.Image;
                 // animateImage.Image must be non-null here, since lock on null throws.
-                lock (value)
+                lock (animateImage.Image)
                 {
                     // CurrentFrame must be a valid index into liImg. Each frame is stretched to
                     // the control size, so a 32x32 frame in a 100x50 control fills 100x50.
